@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class NameList : MonoBehaviour {
+
+	public string[] nameArray;
+	public TextAsset listTxt;
+	/// <summary>
+	/// Survives scene loads; each line of listTxt becomes one name.
+	/// </summary>
+	void Start () {
+		DontDestroyOnLoad (gameObject);
+		initList ();
+	}
+
+	void initList(){
+		string listStr = listTxt.text;
+		nameArray = listStr.Split ('\n');
+	}
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class SoundManager : MonoBehaviour
+{
+    public static SoundManager _me;
+    public AudioClip use_item;
+	void Awake () {
+        _me = this;
+	}
+	
+	void Start () {
+		
+	}
+	
+	/// <summary>
+	/// Only USE_ITEM plays a clip; every other type is silent.
+	/// </summary>
+	public void PlaySound (SoundType stype)
+	{
+		switch (stype)
+		{
+		case SoundType.USE_ITEM:
+			AudioSource.PlayClipAtPoint(use_item,this.transform.position,1.0f);
+			break;
+	
+
+		default:
+			break;
+		}
+	}
+}

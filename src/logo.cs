@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class logo : MonoBehaviour
+{
+		
+		public void gotonextStage ()
+		{
+				// Loads scene index 1 in the build settings.
+				Application.LoadLevelAsync (1);
+		}
+}
