@@ -121,12 +121,12 @@ public class EnemySaw : MonoBehaviour
         {
 
             // le grows 0.5 per second from 0.1, so the spin duration falls from 40 to 0.1 in 1.8
-            // seconds. The lunge waits for exactly 0.1.
+            // seconds. The lunge starts once it is down to 0.1.
             if (Mathf.Abs(transform.position.y) - Mathf.Abs(targetY.y) < 0.5f)
             {
                 le += Time.deltaTime * 0.5f;
                 saw.duration = Mathf.Lerp(40f, 0.1f, le);
-                if (saw.duration == 0.1f)
+                if (saw.duration <= 0.1f)
                 {
                     if (atRo)
                     {

@@ -13,13 +13,13 @@ public class SoundManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Only USE_ITEM plays a clip; every other type is silent.
+	/// Only useitem plays a clip; every other type is silent.
 	/// </summary>
 	public void PlaySound (SoundType stype)
 	{
 		switch (stype)
 		{
-		case SoundType.USE_ITEM:
+		case SoundType.useitem:
 			AudioSource.PlayClipAtPoint(use_item,this.transform.position,1.0f);
 			break;
 	

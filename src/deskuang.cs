@@ -45,7 +45,7 @@ public class deskuang : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("qiongguangdan",PlayerPrefs.GetInt("qiongguangdan")-selected.howmuch);
 			welcomeCtrl._me.UpdateCoinLabel();
-			if(selected.ctype==itemdes.commodityType.player)
+			if(selected.ctype==itemdes.commodityType.character)
 			{
 				// achieve7 unlocks on the third character bought, and the counter stops at 3.
 				int num = PlayerPrefs.GetInt("achieve7Num",0);

@@ -9,6 +9,6 @@ public class destoryByTime : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-	
+		Destroy(gameObject, dtTime);
 	}
 }

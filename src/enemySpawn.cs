@@ -88,7 +88,7 @@ public class enemySpawn : MonoBehaviour {
                 {
                     GameObject esp = (GameObject)Instantiate(Enemys[Random.Range(0, Enemys.Length)], transform.position, transform.rotation);
                     esp.SetActive(true);
-                    if (esp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posTYpe.normal)
+                    if (esp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posTYpe.Simple)
                     {
 
                         // Normal enemies start 0.5 left or right of the spawner at random.
@@ -117,7 +117,7 @@ public class enemySpawn : MonoBehaviour {
                     temp.SetActive(true);
                     // Taken out of the pool so it cannot be picked again while in play.
                     enemypool.Remove(temp);
-                    if (temp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posTYpe.normal)
+                    if (temp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posTYpe.Simple)
                     {
                         if (Random.Range(0, 2) == 0)
                         {

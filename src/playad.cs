@@ -59,6 +59,7 @@ public class playad : MonoBehaviour
 		{
 		case ShowResult.Finished:
 			Debug.Log ("Video completed. User rewarded  credits.");
+			AdsPlay();
 			break;
 		case ShowResult.Skipped:
 			Debug.LogWarning ("Video was skipped.");
@@ -91,7 +92,7 @@ public class playad : MonoBehaviour
 
 		// The counter is saved before the wait, so it still counts if the coroutine stops during
 		// it.
-		yield return new WaitForSeconds (2);
+		yield return new WaitForSecondsRealtime (2);
 		reborn.rebornPlayer();
 		itemspawn._me.isover = false;
 		enemySpawn._me.isover = false;

@@ -44,7 +44,7 @@ public class playadGUONEI : MonoBehaviour
 			PlayerPrefs.SetInt ("achieve5Num", PlayerPrefs.GetInt ("achieve5Num", 0) + 1);
 		}
 
-		yield return new WaitForSeconds (2);
+		yield return new WaitForSecondsRealtime (2);
 		reborn.rebornPlayer();
 		itemspawn._me.isover = false;
 		enemySpawn._me.isover = false;
