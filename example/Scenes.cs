@@ -95,6 +95,7 @@ public static class Scenes
     static void Menu()
     {
         panels.Clear();
+        Obj("Main Camera").AddComponent<Camera>().tag = "MainCamera";
         GameObject root = Obj("UI Root");
         reminderCtrl rem = New<reminderCtrl>("reminders", root);
         rem.reminder = Panel("reminder", rem.gameObject, false);

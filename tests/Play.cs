@@ -33,6 +33,7 @@ static class Play
         Assert.True(Shown(name), name + " is not on screen");
         Engine.Click(Find(name));
         Engine.Run(wait);
+        Assert.Empty(Engine.errors);
     }
 
     public static void Swipe(float dx)
