@@ -24,22 +24,34 @@ public static class Program
         Tap("character0");
         Engine.Run(0.1f);
         Show("game");
-        Tap("tipOK");
-        for (int i = 0; i < 4; i++)
+        GameObject tip = GameObject.Find("tipOK");
+        Engine.Click(tip);
+        string moves = "";
+        for (int step = 1; step <= 600 && !Shown("gameOver") && !Shown("win"); step++)
         {
-            Engine.Run(1);
-            Show("countdown");
-        }
-        System.Random moves = new System.Random(7);
-        for (int second = 0; second < 60 && !Shown("gameOver") && !Shown("win"); second++)
-        {
-            int move = moves.Next(3);
-            Vector3 from = new Vector3(400, 300, 0);
-            Engine.Touch(true, from);
-            Engine.Frame();
-            Engine.Touch(false, from + new Vector3(move == 0 ? -200 : move == 1 ? 200 : 0, 0, 0));
-            Engine.Run(1);
-            Show(move == 0 ? "swipe left" : move == 1 ? "swipe right" : "tap");
+            // The user watches the obstacles rising toward the runner: a tall one is dodged by a
+            // swipe to the other lane, any other one is jumped.
+            GameObject runner = playerSpawn._me.SelectPlayer;
+            Vector3 at = runner.transform.position;
+            BoxCollider coming = Engine.Active<BoxCollider>().FirstOrDefault(c => (c.CompareTag("Enemy") || c.CompareTag("TallEnemy"))
+                && Mathf.Abs(c.transform.position.x - at.x) < 0.8f && at.y - c.transform.position.y is > 0.3f and < 1.2f);
+            if (coming != null && runner.activeSelf && !runner.GetComponent<playerCtrl>().isJump)
+            {
+                float swipe = coming.CompareTag("TallEnemy") ? (at.x < 0 ? 200 : -200) : 0;
+                Engine.Touch(true, new Vector3(400, 300, 0));
+                Engine.Frame();
+                Engine.Touch(false, new Vector3(400 + swipe, 300, 0));
+                moves += swipe == 0 ? " tap" : swipe < 0 ? " swipe left" : " swipe right";
+            }
+            string item = beg._me.icon.spriteName;
+            if (item?.StartsWith("item") == true && Engine.Click(GameObject.Find("itemButton")))
+                moves += " use " + item;
+            Engine.Run(0.1f);
+            if (step % 10 == 0)
+            {
+                Show("second " + step / 10 + ":" + moves);
+                moves = "";
+            }
         }
         Show("end of the session");
     }

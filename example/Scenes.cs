@@ -289,7 +289,7 @@ public static class Scenes
 
         GameObject spawners = Obj("spawners");
         GameObject itemsOb = Obj("itemSpawn", spawners, true, 0, -6, -9.7f);
-        GameObject enemiesOb = Obj("enemySpawn", spawners, true, 0, -6, -9.7f);
+        GameObject enemiesOb = Obj("enemySpawn", spawners, true, 0, -7, -9.7f);
         GameObject tip = Panel("tip", ui, true);
         tip.tag = "tishi";
         clickthendisable tipCtrl = tip.AddComponent<clickthendisable>();
