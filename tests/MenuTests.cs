@@ -184,7 +184,10 @@ public class MenuTests
         Assert.Equal(0, Saved("achieve7"));
         Assert.True(Find("shopCharacter5").GetComponent<itemdes>().alarm.activeSelf);
         Tap("shopCharacter5");
-        Tap("buy");
+        Tap("buy", 0.5f);
+        Assert.NotNull(Find("unlockFX(Clone)"));
+        Engine.Run(0.5f);
+        Assert.Null(Find("unlockFX(Clone)"));
         Assert.Equal(1, Saved("achieve7"));
         Assert.Equal(30, Saved("characterzichan"));
         Assert.False(Find("shopCharacter5").GetComponent<itemdes>().alarm.activeSelf);

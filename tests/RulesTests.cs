@@ -89,6 +89,20 @@ public class RulesTests
     }
 
     [Fact]
+    public void SawBobsThenLungesAtTheRunner()
+    {
+        Run(2, false, ("guanqia", 2)).GetComponent<BoxCollider>().enabled = false;
+        GameObject saw = Object.Instantiate(EnemySpawnList._me.lv2.Single(p => p.name == "saw"));
+        float nearest = -3;
+        for (int i = 0; i < 900; i++)
+        {
+            Engine.Frame();
+            nearest = System.Math.Max(nearest, saw.transform.position.x);
+        }
+        Assert.True(nearest > -2.6f);
+    }
+
+    [Fact]
     public void ItemUseIsRefusedWhileAnItemRuns()
     {
         itemUes use = Run().GetComponent<itemUes>();
