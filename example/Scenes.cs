@@ -289,7 +289,9 @@ public static class Scenes
 
         GameObject spawners = Obj("spawners");
         GameObject itemsOb = Obj("itemSpawn", spawners, true, 0, -6, -9.7f);
-        GameObject enemiesOb = Obj("enemySpawn", spawners, true, 0, -7, -9.7f);
+        // At y -5.4 what spawns during the countdown passes the runner before its release, or
+        // reaches it almost a second after.
+        GameObject enemiesOb = Obj("enemySpawn", spawners, true, 0, -5.4f, -9.7f);
         GameObject tip = Panel("tip", ui, true);
         tip.tag = "tishi";
         clickthendisable tipCtrl = tip.AddComponent<clickthendisable>();
@@ -350,6 +352,7 @@ public static class Scenes
         adsCN.rebornscore = score;
         adsCN.dis = Once(adCN);
         adCN.AddComponent<Button>().onClick = adsCN.ShowAdGuoNei;
+        AndroidJavaObject.videoWatched = (adCN.name, "AdsPlayOver");
         foreach (GameObject panel in new[] { over, ctrl.winPanel })
         {
             GameStart replay = New<GameStart>(panel.name + "Replay", panel);
@@ -426,7 +429,10 @@ public static class Scenes
         {
             GameObject use = Pickup(n, getItem.itemType.use, i == 0 || i == 2 ? "useitem" : "boom");
             if (i == 0 || i == 2) use.GetComponent<getItem>().self.AddComponent<useitem>().damage = i == 0 ? 5 : 10;
-            if (i == 3) use.AddComponent<followTarget>();
+            // The bomb goes down the tongue toward what comes; the remote rides just below its
+            // runner, so that an obstacle meets it first.
+            if (i == 1) use.GetComponent<getItem>().MYsP = -1.1f;
+            if (i == 3) use.AddComponent<followTarget>().pianyi = new Vector3(0, -0.6f, 0);
             return use;
         }).ToArray();
         foreach (GameObject p in items.usePrefab.Append(items.coinPrefab).Append(items.itemprefabs)) Engine.Prefab(p);

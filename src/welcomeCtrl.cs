@@ -280,6 +280,8 @@ public class welcomeCtrl : MonoBehaviour {
         PlayerPrefs.SetInt("itemzichan", 0);
         PlayerPrefs.SetInt("guanqia", 4);
         characterzichan = 0;
+        itemzichan = 0;
+        FindData().GetComponent<playerdata>().Updatezichan();
         reminderCtrl._me.showReminder("delete all date succefull~！");
         for (int i = 0; i < achieveCtrl._me.achieveDic.Count; i++) {
             PlayerPrefs.SetInt("achieve" + i, 0);

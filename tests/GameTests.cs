@@ -28,12 +28,21 @@ public class GameTests
         Assert.True(playerSpawn._me.SelectPlayer.activeSelf);
         Assert.Same(playerSpawn._me.SelectPlayer, playerList._me.players[0]);
         Assert.Same(playerSpawn._me.SelectPlayer, UICtrl._me.playerlist[0]);
+
+        // What spawned during the countdown gives a runner that stands still 0.8 s after its release.
+        for (seed = 0; seed < 12; seed++)
+        {
+            Run(0, true);
+            Engine.Run(0.7f);
+            Assert.True(playerSpawn._me.SelectPlayer.activeSelf, "seed " + seed);
+        }
+        seed = 1;
     }
 
     [Fact]
     public void RunningScoresAndRaisesObstaclesAndTongue()
     {
-        Run(0, true);
+        Run(0, true).GetComponent<BoxCollider>().enabled = false;
         float segment = Find("segment0").transform.position.y;
         Engine.Run(1);
         Assert.Matches(@"^[01]\.\d\d$", Text("score"));
@@ -113,6 +122,12 @@ public class GameTests
         Assert.Equal(20, shetou._me.speed);
         Engine.Run(2);
         Assert.Equal(4, shetou._me.speed);
+
+        beg._me.getItemAndUpdateUI(5);
+        Tap("itemButton", 0.1f);
+        Meet(Rock, runner);
+        Engine.Run(0.3f);
+        Assert.True(runner.activeSelf);
     }
 
     [Fact]
@@ -215,6 +230,13 @@ public class GameTests
 
         Meet(Rock, playerSpawn._me.SelectPlayer);
         Engine.Run(0.3f);
+        Tap("continueAdAndroid", 3.2f);
+        Assert.Equal(2, Saved("achieve5Num"));
+        Assert.True(playerSpawn._me.SelectPlayer.activeSelf);
+        Assert.Equal(3, achieveCountManager._me.RebornTime);
+
+        Meet(Rock, playerSpawn._me.SelectPlayer);
+        Engine.Run(0.3f);
         Tap("gameOverReplay", 0.1f);
         Assert.NotNull(Find("countdown"));
         Assert.Equal(0, achieveCountManager._me.RebornTime);
@@ -232,6 +254,10 @@ public class GameTests
     {
         Run(-1, true).GetComponent<BoxCollider>().enabled = false;
         AI[] rivals = Engine.Active<AI>().ToArray();
+        GameObject rock = Meet(Rock, rivals[0].gameObject, 2);
+        rivals[0].GetComponent<itemUes>().item_use(1, false);
+        Engine.Run(0.25f);
+        Assert.False(rock.activeSelf);
         Engine.Run(15);
         Assert.All(rivals, r => Assert.True(r.score > 1));
         Assert.Contains(rivals, r => r.combeMax > 0 || r.gameObject.GetComponent<itemUes>().hurt > 0);

@@ -238,13 +238,22 @@ public class MenuTests
     [Fact]
     public void ResetZeroesCoinsOwnershipAndAchievements()
     {
-        Menu(("qiongguangdan", 500), ("characterzichan", 6), ("achieve2", 1), ("achieve2Num", 3));
+        Menu(("qiongguangdan", 500), ("characterzichan", 6), ("itemzichan", 35), ("achieve2", 1), ("achieve2Num", 3));
         Tap("reset");
         Assert.Equal(0, Saved("qiongguangdan"));
         Assert.Equal(0, Saved("characterzichan"));
         Assert.Equal(4, Saved("guanqia"));
         Assert.Equal(0, Saved("achieve2"));
         Assert.Equal(0, Saved("achieve2Num"));
+        Tap("shopButton");
+        Tap("itemTab");
+        Assert.All(Scenes.itemIDs, id => Assert.False(Find("shopItem" + id).GetComponent<itemdes>().isbuy));
+        Tap("backFromShop", 1.5f);
+        Tap("adventure");
+        Tap("go0");
+        Tap("character0", 0.2f);
+        Tap("tipOK", 0.1f);
+        Assert.Equal(new[] { 0 }, itemspawn._me.zichan);
     }
 
     [Fact]

@@ -8,10 +8,13 @@ using Xunit;
 /// <summary>Drives the example's scenes as a user would: taps on what the screen shows.</summary>
 static class Play
 {
+    /// <summary>The seed of the random draws of the next fresh world.</summary>
+    public static int seed = 1;
+
     /// <summary>Loads a scene on a fresh world, with saved values set first.</summary>
     public static void Load(int scene, params (string key, object value)[] saved)
     {
-        Engine.Reset();
+        Engine.Reset(seed);
         Application.network = NetworkReachability.ReachableViaLocalAreaNetwork;
         Scenes.Register();
         foreach (var (key, value) in saved)
