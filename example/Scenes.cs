@@ -289,9 +289,9 @@ public static class Scenes
 
         GameObject spawners = Obj("spawners");
         GameObject itemsOb = Obj("itemSpawn", spawners, true, 0, -6, -9.7f);
-        // At y -5.4 what spawns during the countdown passes the runner before its release, or
-        // reaches it almost a second after.
-        GameObject enemiesOb = Obj("enemySpawn", spawners, true, 0, -5.4f, -9.7f);
+        // At y -16 the first obstacle after the tip reaches the runners' line almost a second after the
+        // release, so neither the user's runner nor a rival meets one before the race starts.
+        GameObject enemiesOb = Obj("enemySpawn", spawners, true, 0, -16, -9.7f);
         GameObject tip = Panel("tip", ui, true);
         tip.tag = "tishi";
         clickthendisable tipCtrl = tip.AddComponent<clickthendisable>();

@@ -184,6 +184,13 @@ public class GameTests
     [Fact]
     public void BattleWinRanksTheThreeRunners()
     {
+        // What spawned during the countdown leaves both rivals in the race at the user's release.
+        for (seed = 0; seed < 12; seed++)
+        {
+            Run(-1, true);
+            Assert.True(Engine.Active<AI>().Count() == 2, "seed " + seed);
+        }
+        seed = 1;
         Run(-1);
         AI[] rivals = Engine.Active<AI>().ToArray();
         rivals[0].score = 1000;
