@@ -30,13 +30,7 @@ public class GameTests
         Assert.Same(playerSpawn._me.SelectPlayer, UICtrl._me.playerlist[0]);
 
         // What spawned during the countdown gives a runner that stands still 0.8 s after its release.
-        for (seed = 0; seed < 12; seed++)
-        {
-            Run(0, true);
-            Engine.Run(0.7f);
-            Assert.True(playerSpawn._me.SelectPlayer.activeSelf, "seed " + seed);
-        }
-        seed = 1;
+        EachSeed(0, () => { Engine.Run(0.7f); return playerSpawn._me.SelectPlayer.activeSelf; });
     }
 
     [Fact]
@@ -185,12 +179,7 @@ public class GameTests
     public void BattleWinRanksTheThreeRunners()
     {
         // What spawned during the countdown leaves both rivals in the race at the user's release.
-        for (seed = 0; seed < 12; seed++)
-        {
-            Run(-1, true);
-            Assert.True(Engine.Active<AI>().Count() == 2, "seed " + seed);
-        }
-        seed = 1;
+        EachSeed(-1, () => Engine.Active<AI>().Count() == 2);
         Run(-1);
         AI[] rivals = Engine.Active<AI>().ToArray();
         rivals[0].score = 1000;

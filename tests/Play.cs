@@ -9,7 +9,7 @@ using Xunit;
 static class Play
 {
     /// <summary>The seed of the random draws of the next fresh world.</summary>
-    public static int seed = 1;
+    static int seed = 1;
 
     /// <summary>Loads a scene on a fresh world, with saved values set first.</summary>
     public static void Load(int scene, params (string key, object value)[] saved)
@@ -60,6 +60,23 @@ static class Play
         enemySpawn._me.isover = !obstacles;
         Tap("tipOK", 4.1f);
         return playerSpawn._me.SelectPlayer;
+    }
+
+    /// <summary>
+    /// Starts a run of a level with obstacles on each of seeds 0 to 11 and checks it; the seed goes back
+    /// to 1 after, even when a check fails.
+    /// </summary>
+    public static void EachSeed(int level, Func<bool> check)
+    {
+        try
+        {
+            for (seed = 0; seed < 12; seed++)
+            {
+                Run(level, true);
+                Assert.True(check(), "seed " + seed);
+            }
+        }
+        finally { seed = 1; }
     }
 
     /// <summary>Puts a copy of a prefab in front of the runner, rising into it.</summary>
