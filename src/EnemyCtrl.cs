@@ -82,10 +82,12 @@ public class EnemyCtrl : MonoBehaviour
             {
                 Instantiate(Surprise, transform.position, transform.rotation);
             }
+            enemySpawn._me.enemypool.Add(this.gameObject);
         }
         else if (one.CompareTag("death"))
         {
             this.gameObject.SetActive(false);
+            enemySpawn._me.enemypool.Add(this.gameObject);
 
         }
     }

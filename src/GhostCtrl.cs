@@ -43,7 +43,7 @@ public class GhostCtrl : EnemyCtrl
         transform.position = new Vector3(transform.position.x, transform.position.y, (0.0002f * transform.position.y) - 9.7003f);
     }
     /// <summary>
-    /// Unlike EnemyCtrl, contact hides the ghost without pooling it and always plays boom;
+    /// Unlike EnemyCtrl, player contact hides the ghost without pooling it and always plays boom;
     /// boom-tagged hits are ignored.
     /// </summary>
     void OnTriggerEnter(Collider one)
@@ -74,6 +74,7 @@ public class GhostCtrl : EnemyCtrl
         else if (one.CompareTag("death"))
         {
             this.gameObject.SetActive(false);
+            enemySpawn._me.enemypool.Add(gameObject);
 
         }
     }

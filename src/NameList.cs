@@ -14,7 +14,7 @@ public class NameList : MonoBehaviour {
 
 	void initList(){
 		string listStr = listTxt.text;
-		nameArray = listStr.Split ('\n');
+		nameArray = listStr.Split (new[] {'\r', '\n'}, System.StringSplitOptions.RemoveEmptyEntries);
 	}
 	void Update () {
 	

@@ -41,7 +41,7 @@ public class ShowBattleScore : MonoBehaviour {
 
     /// <summary>
     /// Slot is 2 minus how many scores an entry beats: with 5, 9 and 7, the 9 beats two and takes
-    /// slot 0. The lists hold exactly three entries.
+    /// slot 0. Of equal scores, the earlier entry beats the later. The lists hold exactly three entries.
     /// </summary>
     void KWRanking() {
         for (int i = 0; i < UICtrl._me.playerlist.Count; i++)
@@ -63,7 +63,7 @@ public class ShowBattleScore : MonoBehaviour {
             int numx = 0;
             for (int k = 0; k < finalScore.Length; k++)
             {
-                if (finalScore[j] > finalScore[k])
+                if (finalScore[j] > finalScore[k] || (finalScore[j] == finalScore[k] && j < k))
                 {
                     numx++;
                 }

@@ -107,7 +107,7 @@ public class bosshp : MonoBehaviour
 			else
 			{
 				int num = PlayerPrefs.GetInt("achieve2Num",0);
-				if(num<6)
+				if(num>=6)
 				{
 					PlayerPrefs.SetInt("achieve2",1);
 				}

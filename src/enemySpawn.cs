@@ -130,6 +130,10 @@ public class enemySpawn : MonoBehaviour {
                             temp.transform.position -= new Vector3(0.5f, 0, 0);
                         }
                     }
+                    if (temp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posTYpe.Saw)
+                    {
+                        temp.transform.position += new Vector3(0, 39, 0);
+                    }
                 }
             }
 

@@ -26,13 +26,13 @@ public class gift : MonoBehaviour
 
             {
                 timer = 0;
-                // Remaining time is the gap between now and the stored time plus one hour;
-                // Duration keeps it non-negative.
+                // Remaining time is the stored time plus one hour, less now; it is negative once
+                // the hour has run out, as when it ran out with no frame near the zero crossing.
                 DateTime DT = Convert.ToDateTime(lasttime);
                 TimeSpan tempDT = new TimeSpan(DT.Ticks) + timeTemp;
                 TimeSpan tempSys = new TimeSpan(DateTime.Now.Ticks);
                 TimeSpan tempDT2 = tempDT;
-               TimeSpan count= tempSys.Subtract(tempDT2).Duration();
+               TimeSpan count= tempDT2.Subtract(tempSys);
                 // Not zero-padded: 5 minutes 7 seconds shows as "5:7".
                 native.GetComponent<UILabel>().text =  count.Minutes + ":" + count.Seconds;
                 if (count.Minutes <= 0 && count.Seconds <= 0)

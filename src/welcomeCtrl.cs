@@ -196,13 +196,13 @@ public class welcomeCtrl : MonoBehaviour {
     }
 
     /// <summary>
-    /// Adds one coin to the label, then waits until the label matches the saved total before
-    /// finishing.
+    /// Adds one coin to the label if it is still below the saved total, then waits until the label
+    /// matches the saved total before finishing.
     /// </summary>
     IEnumerator GetCoin() {
         while (true) {
             yield return new WaitForSeconds(0.00001f);
-            yield return new WaitUntil(() => int.Parse(nideqian.text) != PlayerPrefs.GetInt("qiongguangdan"));
+            if (int.Parse(nideqian.text) >= PlayerPrefs.GetInt("qiongguangdan")) yield break;
             nideqian.text = (int.Parse(nideqian.text) + 1) + string.Empty;
             yield return new WaitUntil(() => int.Parse(nideqian.text) == PlayerPrefs.GetInt("qiongguangdan"));
             break;
@@ -215,7 +215,7 @@ public class welcomeCtrl : MonoBehaviour {
     IEnumerator PayCoin() {
         while (true) {
             yield return new WaitForSeconds(0.00001f);
-            yield return new WaitUntil(() => int.Parse(nideqian.text) != PlayerPrefs.GetInt("qiongguangdan"));
+            if (int.Parse(nideqian.text) <= PlayerPrefs.GetInt("qiongguangdan")) yield break;
             nideqian.text = (int.Parse(nideqian.text) - 1) + string.Empty;
             yield return new WaitUntil(() => int.Parse(nideqian.text) == PlayerPrefs.GetInt("qiongguangdan"));
             break;

@@ -194,6 +194,20 @@ public class GameTests
         Assert.Equal("Ann", rows[1].ID.text);
         Assert.True(rows[1].isyou.activeSelf);
         Assert.Equal(rivals[1].AID, rows[2].ID.text);
+        Assert.Equal(1, Saved("achieve2Num"));
+        Assert.Equal(0, Saved("achieve2"));
+
+        // Tied rivals take the next two places; the seventh win outside adventure unlocks achieve2.
+        Run(-1, false, ("achieve2Num", 6));
+        rivals = Engine.Active<AI>().ToArray();
+        rivals[0].score = rivals[1].score = -10;
+        Engine.Run(2);
+        Engine.Active<bosshp>().Single().getdamage(500, true);
+        Engine.Run(0.5f);
+        Assert.Empty(Engine.errors);
+        rows = Engine.Active<battleScoreOne>().ToArray();
+        Assert.Equal(new[] { "Ann", rivals[0].AID, rivals[1].AID }, rows.Select(r => r.ID.text));
+        Assert.Equal(1, Saved("achieve2"));
     }
 
     [Fact]

@@ -67,7 +67,13 @@ public class MenuTests
             Engine.Frame();
             if (seen.Last() != Text("coins")) seen.Add(Text("coins"));
         }
-        Assert.Equal(new[] { "2", "3", "4", "5", "6" }, seen);
+        PlayerPrefs.SetInt("qiongguangdan", 3);
+        for (int i = 0; i < 50; i++)
+        {
+            Engine.Frame();
+            if (seen.Last() != Text("coins")) seen.Add(Text("coins"));
+        }
+        Assert.Equal(new[] { "2", "3", "4", "5", "6", "5", "4", "3" }, seen);
     }
 
     [Fact]
@@ -204,6 +210,13 @@ public class MenuTests
         Tap("giftWait");
         Assert.StartsWith("Please wait 59:", Text("reminderText"));
         Assert.Equal(0, Saved("qiongguangdan"));
+
+        // The hour runs out while no frame comes, as in the background: the next frame offers the gift.
+        Menu(("time", DateTime.Now.AddMinutes(-59).AddSeconds(-58) + ""));
+        Assert.True(Shown("giftWait"));
+        System.Threading.Thread.Sleep(3200);
+        Engine.Frame();
+        Assert.True(Shown("giftReady"));
 
         Menu(("time", DateTime.Now.AddHours(-2) + ""), ("qiongguangdan", 10));
         Tap("giftReady");

@@ -100,6 +100,13 @@ public class RulesTests
             nearest = System.Math.Max(nearest, saw.transform.position.x);
         }
         Assert.True(nearest > -2.6f);
+
+        // A saw taken back from the pool starts as high above as a new one.
+        saw.SetActive(false);
+        enemySpawn._me.enemypool.Add(saw);
+        enemySpawn._me.isover = false;
+        for (int i = 0; i < 500 && !saw.activeSelf; i++) Engine.Frame();
+        Assert.True(saw.transform.position.y > 30);
     }
 
     [Fact]
