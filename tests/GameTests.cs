@@ -184,11 +184,15 @@ public class GameTests
         AI[] rivals = Engine.Active<AI>().ToArray();
         rivals[0].score = 1000;
         rivals[1].score = -10;
-        Engine.Run(2);
-        Engine.Active<bosshp>().Single().getdamage(500, true);
-        Engine.Run(0.5f);
+        static battleScoreOne[] BeatTheBoss()
+        {
+            Engine.Run(2);
+            Engine.Active<bosshp>().Single().getdamage(500, true);
+            Engine.Run(0.5f);
+            return Engine.Active<battleScoreOne>().ToArray();
+        }
+        battleScoreOne[] rows = BeatTheBoss();
         Assert.True(Shown("results"));
-        battleScoreOne[] rows = Engine.Active<battleScoreOne>().ToArray();
         Assert.Equal(new[] { "1", "2", "3" }, rows.Select(r => r.Rank.text));
         Assert.Equal(rivals[0].AID, rows[0].ID.text);
         Assert.Equal("Ann", rows[1].ID.text);
@@ -201,11 +205,8 @@ public class GameTests
         Run(-1, false, ("achieve2Num", 6));
         rivals = Engine.Active<AI>().ToArray();
         rivals[0].score = rivals[1].score = -10;
-        Engine.Run(2);
-        Engine.Active<bosshp>().Single().getdamage(500, true);
-        Engine.Run(0.5f);
+        rows = BeatTheBoss();
         Assert.Empty(Engine.errors);
-        rows = Engine.Active<battleScoreOne>().ToArray();
         Assert.Equal(new[] { "Ann", rivals[0].AID, rivals[1].AID }, rows.Select(r => r.ID.text));
         Assert.Equal(1, Saved("achieve2"));
     }

@@ -60,19 +60,18 @@ public class MenuTests
     public void CoinLabelCountsOneByOne()
     {
         Menu(("qiongguangdan", 2));
-        PlayerPrefs.SetInt("qiongguangdan", 6);
         var seen = new System.Collections.Generic.List<string> { Text("coins") };
-        for (int i = 0; i < 50; i++)
+        void Watch(int total)
         {
-            Engine.Frame();
-            if (seen.Last() != Text("coins")) seen.Add(Text("coins"));
+            PlayerPrefs.SetInt("qiongguangdan", total);
+            for (int i = 0; i < 50; i++)
+            {
+                Engine.Frame();
+                if (seen.Last() != Text("coins")) seen.Add(Text("coins"));
+            }
         }
-        PlayerPrefs.SetInt("qiongguangdan", 3);
-        for (int i = 0; i < 50; i++)
-        {
-            Engine.Frame();
-            if (seen.Last() != Text("coins")) seen.Add(Text("coins"));
-        }
+        Watch(6);
+        Watch(3);
         Assert.Equal(new[] { "2", "3", "4", "5", "6", "5", "4", "3" }, seen);
     }
 
