@@ -373,18 +373,18 @@ public static class Scenes
         spawn.AddComponent<playerSpawn>();
 
         EnemySpawnList lists = New<EnemySpawnList>("enemyLists");
-        GameObject rock = Obstacle("rock", EnemyCtrl.posTYpe.Simple, "Enemy", 0.6f);
-        GameObject pair = Obstacle("pair", EnemyCtrl.posTYpe.Futatsu, "Enemy", 1.6f);
-        GameObject tall = Obstacle("tall", EnemyCtrl.posTYpe.Simple, "TallEnemy", 0.6f);
-        GameObject ghost = Obstacle<GhostCtrl>("ghost", EnemyCtrl.posTYpe.Simple, "Enemy", 0.6f);
-        GameObject walker = Obstacle("walker", EnemyCtrl.posTYpe.Futatsu, "Enemy", 0.6f);
+        GameObject rock = Obstacle("rock", EnemyCtrl.posType.Simple, "Enemy", 0.6f);
+        GameObject pair = Obstacle("pair", EnemyCtrl.posType.Futatsu, "Enemy", 1.6f);
+        GameObject tall = Obstacle("tall", EnemyCtrl.posType.Simple, "TallEnemy", 0.6f);
+        GameObject ghost = Obstacle<GhostCtrl>("ghost", EnemyCtrl.posType.Simple, "Enemy", 0.6f);
+        GameObject walker = Obstacle("walker", EnemyCtrl.posType.Futatsu, "Enemy", 0.6f);
         walker.AddComponent<A2B>().maxX = 0.7f;
-        GameObject mover = Obstacle<EnemyMove>("mover", EnemyCtrl.posTYpe.Futatsu, "Enemy", 1.6f);
+        GameObject mover = Obstacle<EnemyMove>("mover", EnemyCtrl.posType.Futatsu, "Enemy", 1.6f);
         EnemyMove move = mover.GetComponent<EnemyMove>();
         move.LeftC = Obj("left", mover, true, -0.5f);
         move.RightC = Obj("right", mover, true, 0.5f);
         GameObject box = Obj("catbox");
-        box.AddComponent<EnemyCtrl>().enemyType = EnemyCtrl.posTYpe.Futatsu;
+        box.AddComponent<EnemyCtrl>().enemyType = EnemyCtrl.posType.Futatsu;
         catbox cat = box.AddComponent<catbox>();
         foreach (float side in new[] { -0.5f, 0.5f })
         {
@@ -393,7 +393,7 @@ public static class Scenes
             half.AddComponent<EnemyTrigger>();
             if (side < 0) cat.left = half; else cat.right = half;
         }
-        GameObject saw = Obstacle("saw", EnemyCtrl.posTYpe.Saw, "Enemy", 4);
+        GameObject saw = Obstacle("saw", EnemyCtrl.posType.Saw, "Enemy", 4);
         saw.GetComponent<EnemyCtrl>().enabled = false;
         EnemySaw sawCtrl = saw.AddComponent<EnemySaw>();
         sawCtrl.startPos = new Vector3(-3, 0, -9.7f);
@@ -470,9 +470,9 @@ public static class Scenes
         return Engine.Prefab(r);
     }
 
-    static GameObject Obstacle(string name, EnemyCtrl.posTYpe type, string tag, float width) => Obstacle<EnemyCtrl>(name, type, tag, width);
+    static GameObject Obstacle(string name, EnemyCtrl.posType type, string tag, float width) => Obstacle<EnemyCtrl>(name, type, tag, width);
 
-    static GameObject Obstacle<T>(string name, EnemyCtrl.posTYpe type, string tag, float width) where T : EnemyCtrl, new()
+    static GameObject Obstacle<T>(string name, EnemyCtrl.posType type, string tag, float width) where T : EnemyCtrl, new()
     {
         GameObject g = Obj(name);
         Box(g, width, 0.4f, tag);

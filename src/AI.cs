@@ -31,7 +31,7 @@ public class AI : MonoBehaviour {
 	void OnTriggerEnter(Collider one){
 		if(one.CompareTag("point") && one.transform.parent.CompareTag("Enemy")){
 			try{
-				if(one.GetComponentInParent<EnemyCtrl>().enemyType==EnemyCtrl.posTYpe.Simple){
+				if(one.GetComponentInParent<EnemyCtrl>().enemyType==EnemyCtrl.posType.Simple){
 			// Single obstacle: 40% lane change, 60% jump attempt; any exception above falls back
 			// to a lane change.
 			if(Random.Range(0,10)<4){
@@ -39,7 +39,7 @@ public class AI : MonoBehaviour {
 			}else{
 					AIjump();
 			}
-			}else if(one.GetComponentInParent<EnemyCtrl>().enemyType==EnemyCtrl.posTYpe.Futatsu){
+			}else if(one.GetComponentInParent<EnemyCtrl>().enemyType==EnemyCtrl.posType.Futatsu){
 					AIjump();
 				}
 			}catch{

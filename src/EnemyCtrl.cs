@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class EnemyCtrl : MonoBehaviour
 {
-    public enum posTYpe
+    public enum posType
     {
         Simple,
         Futatsu,
@@ -15,7 +15,7 @@ public class EnemyCtrl : MonoBehaviour
     }
     protected Vector3 goBase;
     public float MYsP = 1.1f;
-    public posTYpe enemyType;
+    public posType enemyType;
     protected float speed = 1;
     public FXEffect.FXtype destoryFX;
     public GameObject Surprise;

@@ -88,7 +88,7 @@ public class enemySpawn : MonoBehaviour {
                 {
                     GameObject esp = (GameObject)Instantiate(Enemys[Random.Range(0, Enemys.Length)], transform.position, transform.rotation);
                     esp.SetActive(true);
-                    if (esp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posTYpe.Simple)
+                    if (esp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posType.Simple)
                     {
 
                         // Normal enemies start 0.5 left or right of the spawner at random.
@@ -101,7 +101,7 @@ public class enemySpawn : MonoBehaviour {
                             esp.transform.position -= new Vector3(0.5f, 0, 0);
                         }
                     }
-                    if (esp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posTYpe.Saw)
+                    if (esp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posType.Saw)
                     {
 
                         // Saw enemies start 39 units above the spawner.
@@ -117,7 +117,7 @@ public class enemySpawn : MonoBehaviour {
                     temp.SetActive(true);
                     // Taken out of the pool so it cannot be picked again while in play.
                     enemypool.Remove(temp);
-                    if (temp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posTYpe.Simple)
+                    if (temp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posType.Simple)
                     {
                         if (Random.Range(0, 2) == 0)
                         {
@@ -130,7 +130,7 @@ public class enemySpawn : MonoBehaviour {
                             temp.transform.position -= new Vector3(0.5f, 0, 0);
                         }
                     }
-                    if (temp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posTYpe.Saw)
+                    if (temp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posType.Saw)
                     {
                         temp.transform.position += new Vector3(0, 39, 0);
                     }
