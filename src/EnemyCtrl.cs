@@ -53,9 +53,9 @@ public class EnemyCtrl : MonoBehaviour
             if (one.GetComponent<playerCtrl>().isJump == false&&CompareTag("Enemy"))
             {
                 this.gameObject.SetActive(false);
-                GameObject MYcrASH = FXspawn._me.useFX(this.destoryFX);
-                MYcrASH.transform.position = transform.position;
-                MYcrASH.SetActive(true);
+                GameObject crashFX = FXspawn._me.useFX(this.destoryFX);
+                crashFX.transform.position = transform.position;
+                crashFX.SetActive(true);
                 enemySpawn._me.enemypool.Add(this.gameObject);
                
 
@@ -64,9 +64,9 @@ public class EnemyCtrl : MonoBehaviour
             // Objects tagged TallEnemy break on any player contact, jumping or not.
             if (CompareTag("TallEnemy")) {
                 this.gameObject.SetActive(false);
-                GameObject MXcrASH = FXspawn._me.useFX(FXEffect.FXtype.boom);
-                MXcrASH.transform.position = transform.position;
-                MXcrASH.SetActive(true);
+                GameObject crashFX = FXspawn._me.useFX(FXEffect.FXtype.boom);
+                crashFX.transform.position = transform.position;
+                crashFX.SetActive(true);
                 enemySpawn._me.enemypool.Add(this.gameObject);
             }
 
@@ -75,9 +75,9 @@ public class EnemyCtrl : MonoBehaviour
         else if (one.CompareTag("boom"))
         {
             this.gameObject.SetActive(false);
-            GameObject MYcrASH = FXspawn._me.useFX(FXEffect.FXtype.boom);
-            MYcrASH.transform.position = transform.position;
-            MYcrASH.SetActive(true);
+            GameObject crashFX = FXspawn._me.useFX(FXEffect.FXtype.boom);
+            crashFX.transform.position = transform.position;
+            crashFX.SetActive(true);
             if (Surprise != null)
             {
                 Instantiate(Surprise, transform.position, transform.rotation);

@@ -18,18 +18,18 @@ public class EnemyTrigger : MonoBehaviour
             if (one.GetComponent<playerCtrl>().isJump == false && CompareTag("Enemy"))
             {
                 this.gameObject.SetActive(false);
-                GameObject MYcrASH = FXspawn._me.useFX(destoryFX);
-                MYcrASH.transform.position = transform.position;
-                MYcrASH.SetActive(true);
+                GameObject crashFX = FXspawn._me.useFX(destoryFX);
+                crashFX.transform.position = transform.position;
+                crashFX.SetActive(true);
 
             }
 
             if (CompareTag("TallEnemy"))
             {
                 this.gameObject.SetActive(false);
-                GameObject MXcrASH = FXspawn._me.useFX(destoryFX);
-                MXcrASH.transform.position = transform.position;
-                MXcrASH.SetActive(true);
+                GameObject crashFX = FXspawn._me.useFX(destoryFX);
+                crashFX.transform.position = transform.position;
+                crashFX.SetActive(true);
             }
 
 
@@ -37,9 +37,9 @@ public class EnemyTrigger : MonoBehaviour
         else if (one.CompareTag("boom"))
         {
             this.gameObject.SetActive(false);
-            GameObject MYcrASH = FXspawn._me.useFX(destoryFX);
-            MYcrASH.transform.position = transform.position;
-            MYcrASH.SetActive(true);
+            GameObject crashFX = FXspawn._me.useFX(destoryFX);
+            crashFX.transform.position = transform.position;
+            crashFX.SetActive(true);
         }
     }
 }

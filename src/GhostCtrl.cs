@@ -55,18 +55,18 @@ public class GhostCtrl : EnemyCtrl
             if (one.GetComponent<playerCtrl>().isJump == false && CompareTag("Enemy"))
             {
                 this.gameObject.SetActive(false);
-                GameObject MYcrASH = FXspawn._me.useFX(FXEffect.FXtype.boom);
-                MYcrASH.transform.position = transform.position;
-                MYcrASH.SetActive(true);
+                GameObject crashFX = FXspawn._me.useFX(FXEffect.FXtype.boom);
+                crashFX.transform.position = transform.position;
+                crashFX.SetActive(true);
               
             }
 
             if (CompareTag("TallEnemy"))
             {
                 this.gameObject.SetActive(false);
-                GameObject MXcrASH = FXspawn._me.useFX(FXEffect.FXtype.boom);
-                MXcrASH.transform.position = transform.position;
-                MXcrASH.SetActive(true);
+                GameObject crashFX = FXspawn._me.useFX(FXEffect.FXtype.boom);
+                crashFX.transform.position = transform.position;
+                crashFX.SetActive(true);
             }
 
 

@@ -10,29 +10,29 @@ public class ShowBattleScore : MonoBehaviour {
     GameObject[] finalList = new GameObject[3];
     float[] finalScore = new float[3];
     void Start () {
-        KWRanking();
+        Ranking();
         foreach (GameObject one in finalList)
         {
-            GameObject ONScore = Instantiate(this.oneScore, transform.position, transform.rotation) as GameObject;
-            ONScore.GetComponent<battleScoreOne>().Rank.text = string.Concat(rank, string.Empty);
+            GameObject row = Instantiate(this.oneScore, transform.position, transform.rotation) as GameObject;
+            row.GetComponent<battleScoreOne>().Rank.text = string.Concat(rank, string.Empty);
             // Entries without an AI component throw here and fall into the player branch below.
             try
             {
-                ONScore.GetComponent<battleScoreOne>().isyou.SetActive(false);
-                ONScore.GetComponent<battleScoreOne>().SCORE.text = string.Concat(one.GetComponent<AI>().score, string.Empty);
-                ONScore.GetComponent<battleScoreOne>().COMBE.text = string.Concat(one.GetComponent<AI>().combe, string.Empty);
-                ONScore.GetComponent<battleScoreOne>().ID.text = string.Concat(one.GetComponent<AI>().AID, string.Empty);
+                row.GetComponent<battleScoreOne>().isyou.SetActive(false);
+                row.GetComponent<battleScoreOne>().SCORE.text = string.Concat(one.GetComponent<AI>().score, string.Empty);
+                row.GetComponent<battleScoreOne>().COMBE.text = string.Concat(one.GetComponent<AI>().combe, string.Empty);
+                row.GetComponent<battleScoreOne>().ID.text = string.Concat(one.GetComponent<AI>().AID, string.Empty);
             }
             catch
             {
-                ONScore.GetComponent<battleScoreOne>().isyou.SetActive(true);
-                ONScore.GetComponent<battleScoreOne>().SCORE.text = string.Format("{0:F}", Score._me.getScore()) + string.Empty;
-                ONScore.GetComponent<battleScoreOne>().COMBE.text = string.Concat(one.GetComponent<playerCtrl>().combeMax,string.Empty);
-                ONScore.GetComponent<battleScoreOne>().ID.text = PlayerPrefs.GetString("userid");
+                row.GetComponent<battleScoreOne>().isyou.SetActive(true);
+                row.GetComponent<battleScoreOne>().SCORE.text = string.Format("{0:F}", Score._me.getScore()) + string.Empty;
+                row.GetComponent<battleScoreOne>().COMBE.text = string.Concat(one.GetComponent<playerCtrl>().combeMax,string.Empty);
+                row.GetComponent<battleScoreOne>().ID.text = PlayerPrefs.GetString("userid");
             }
-            ONScore.GetComponent<battleScoreOne>().HURT.text = string.Concat(one.GetComponent<itemUes>().hurt, string.Empty);
-            ONScore.transform.parent = transform;
-            ONScore.transform.localScale = new Vector3(1, 1, 1);
+            row.GetComponent<battleScoreOne>().HURT.text = string.Concat(one.GetComponent<itemUes>().hurt, string.Empty);
+            row.transform.parent = transform;
+            row.transform.localScale = new Vector3(1, 1, 1);
             rank++;
         }
         GetComponent<UIGrid>().enabled = true;
@@ -43,7 +43,7 @@ public class ShowBattleScore : MonoBehaviour {
     /// Slot is 2 minus how many scores an entry beats: with 5, 9 and 7, the 9 beats two and takes
     /// slot 0. Of equal scores, the earlier entry beats the later. The lists hold exactly three entries.
     /// </summary>
-    void KWRanking() {
+    void Ranking() {
         for (int i = 0; i < UICtrl._me.playerlist.Count; i++)
         {
             try
@@ -60,15 +60,15 @@ public class ShowBattleScore : MonoBehaviour {
 
         for (int j = 0; j < finalScore.Length; j++)
         {
-            int numx = 0;
+            int beaten = 0;
             for (int k = 0; k < finalScore.Length; k++)
             {
                 if (finalScore[j] > finalScore[k] || (finalScore[j] == finalScore[k] && j < k))
                 {
-                    numx++;
+                    beaten++;
                 }
             }
-            finalList[2-numx] = UICtrl._me.playerlist[j];
+            finalList[2-beaten] = UICtrl._me.playerlist[j];
         }
     }
 }

@@ -84,55 +84,55 @@ public class enemySpawn : MonoBehaviour {
             {
                 // New instances are made only when no pooled enemy is inactive, which includes an
                 // empty pool.
-                if (findEnemy())
+                if (noInactiveInPool())
                 {
-                    GameObject esp = (GameObject)Instantiate(Enemys[Random.Range(0, Enemys.Length)], transform.position, transform.rotation);
-                    esp.SetActive(true);
-                    if (esp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posType.Simple)
+                    GameObject enemy = (GameObject)Instantiate(Enemys[Random.Range(0, Enemys.Length)], transform.position, transform.rotation);
+                    enemy.SetActive(true);
+                    if (enemy.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posType.Simple)
                     {
 
                         // Normal enemies start 0.5 left or right of the spawner at random.
                         if (Random.Range(0, 2) == 0)
                         {
-                            esp.transform.position += new Vector3(0.5f, 0, 0);
+                            enemy.transform.position += new Vector3(0.5f, 0, 0);
                         }
                         else
                         {
-                            esp.transform.position -= new Vector3(0.5f, 0, 0);
+                            enemy.transform.position -= new Vector3(0.5f, 0, 0);
                         }
                     }
-                    if (esp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posType.Saw)
+                    if (enemy.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posType.Saw)
                     {
 
                         // Saw enemies start 39 units above the spawner.
-                        esp.transform.position += new Vector3(0, 39, 0);
+                        enemy.transform.position += new Vector3(0, 39, 0);
 
                     }
                 }
                 else
                 {
 
-                    GameObject temp = enemypool[Random.Range(0, enemypool.Count)];
-                    temp.transform.position = this.transform.position;
-                    temp.SetActive(true);
+                    GameObject pooled = enemypool[Random.Range(0, enemypool.Count)];
+                    pooled.transform.position = this.transform.position;
+                    pooled.SetActive(true);
                     // Taken out of the pool so it cannot be picked again while in play.
-                    enemypool.Remove(temp);
-                    if (temp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posType.Simple)
+                    enemypool.Remove(pooled);
+                    if (pooled.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posType.Simple)
                     {
                         if (Random.Range(0, 2) == 0)
                         {
 
-                            temp.transform.position += new Vector3(0.5f, 0, 0);
+                            pooled.transform.position += new Vector3(0.5f, 0, 0);
 
                         }
                         else
                         {
-                            temp.transform.position -= new Vector3(0.5f, 0, 0);
+                            pooled.transform.position -= new Vector3(0.5f, 0, 0);
                         }
                     }
-                    if (temp.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posType.Saw)
+                    if (pooled.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posType.Saw)
                     {
-                        temp.transform.position += new Vector3(0, 39, 0);
+                        pooled.transform.position += new Vector3(0, 39, 0);
                     }
                 }
             }
@@ -142,19 +142,19 @@ public class enemySpawn : MonoBehaviour {
     /// <summary>
     /// Returns true when no entry in enemypool is inactive; an empty pool also returns true.
     /// </summary>
-    bool findEnemy()
+    bool noInactiveInPool()
     {
-        int tmep = 0;
+        int inactive = 0;
 
         foreach (GameObject me in enemypool)
         {
             if (!me.active)
             {
-                tmep++;
+                inactive++;
             }
         }
 
-        if (tmep == 0)
+        if (inactive == 0)
         {
 
             return true;
