@@ -21,7 +21,7 @@ public class AISpawn : MonoBehaviour {
 	}
 
 	public void rebornPlayer(){
-		GameObject obj=(GameObject)Instantiate(prefabs[GameObject.Find("playerdata").GetComponent<playerdata>().characterID],transform.position,transform.rotation);
+		GameObject obj=Instantiate(prefabs[GameObject.Find("playerdata").GetComponent<playerdata>().characterID],transform.position,transform.rotation);
 			obj.GetComponent<TouchInputCtrl>().isPlayer=true;
 			obj.GetComponent<playerCtrl>().combetxt=UICtrl._me.COMBE.GetComponent<UILabel>();
 			beg._me.setPlayer(obj);
@@ -37,7 +37,7 @@ public class AISpawn : MonoBehaviour {
 				obj.GetComponent<TouchInputCtrl>().isLeft=false;
 			}
 		// Name tag sits 1.17 above the body, shifted -0.05 on z, and is parented so it follows.
-		GameObject txt= (GameObject)Instantiate(nameID,obj.transform.position+new Vector3(0,1.17f,-0.05f),obj.transform.rotation);
+		GameObject txt= Instantiate(nameID,obj.transform.position+new Vector3(0,1.17f,-0.05f),obj.transform.rotation);
 			txt.transform.parent=obj.transform;
 			try{
 				txt.GetComponent<TextMesh>().text=GameObject.Find("playerdata").GetComponent<playerdata>().NameIDget();
@@ -45,7 +45,7 @@ public class AISpawn : MonoBehaviour {
 				txt.GetComponent<TextMesh>().text="没有名字";
 			}
 		playerSpawn._me.SelectPlayer=obj;
-		GameObject shad=(GameObject)Instantiate(playershadow,obj.transform.position,obj.transform.rotation);
+		GameObject shad=Instantiate(playershadow,obj.transform.position,obj.transform.rotation);
 		shad.GetComponent<playerShadow>().TARGET=obj;
 		// The player shadow is activated here; the AI shadow keeps the prefab's active state.
 		shad.SetActive(true);
@@ -53,7 +53,7 @@ public class AISpawn : MonoBehaviour {
 	}
 
 	private void newaAI(){
-			GameObject obj= (GameObject)Instantiate(prefabs[Random.Range(0,prefabs.Length)],transform.position,transform.rotation);
+			GameObject obj= Instantiate(prefabs[Random.Range(0,prefabs.Length)],transform.position,transform.rotation);
 			obj.GetComponent<TouchInputCtrl>().isPlayer=false;
 			obj.AddComponent<AI>();
 			// Integer Range gives 30 to 99, the percent used by the AI rolls.
@@ -67,7 +67,7 @@ public class AISpawn : MonoBehaviour {
 				obj.GetComponent<TweenPosition>().to.x=0.5f;
 				obj.GetComponent<TouchInputCtrl>().isLeft=false;
 			}
-			GameObject txt= (GameObject)Instantiate(nameID,obj.transform.position+new Vector3(0,1.17f,-0.05f),obj.transform.rotation);
+			GameObject txt= Instantiate(nameID,obj.transform.position+new Vector3(0,1.17f,-0.05f),obj.transform.rotation);
 			txt.transform.parent=obj.transform;
 			try{
 				AI ai=obj.GetComponent<AI>();
@@ -80,7 +80,7 @@ public class AISpawn : MonoBehaviour {
 			}
 			txt.GetComponent<TextMesh>().color=Color.white;
 
-			GameObject shad=(GameObject)Instantiate(shadow,obj.transform.position,obj.transform.rotation);
+			GameObject shad=Instantiate(shadow,obj.transform.position,obj.transform.rotation);
 			shad.GetComponent<playerShadow>().TARGET=obj;
 			obj.GetComponent<itemUes>().shadow=shad.GetComponent<playerShadow>();
 			playerList._me.players.Add(obj);

@@ -13,7 +13,7 @@ public class ShowBattleScore : MonoBehaviour {
         Ranking();
         foreach (GameObject one in finalList)
         {
-            GameObject row = Instantiate(this.oneScore, transform.position, transform.rotation) as GameObject;
+            GameObject row = Instantiate(this.oneScore, transform.position, transform.rotation);
             row.GetComponent<battleScoreOne>().Rank.text = string.Concat(rank, string.Empty);
             // Entries without an AI component throw here and fall into the player branch below.
             try

@@ -86,7 +86,7 @@ public class enemySpawn : MonoBehaviour {
                 // empty pool.
                 if (noInactiveInPool())
                 {
-                    GameObject enemy = (GameObject)Instantiate(Enemys[Random.Range(0, Enemys.Length)], transform.position, transform.rotation);
+                    GameObject enemy = Instantiate(Enemys[Random.Range(0, Enemys.Length)], transform.position, transform.rotation);
                     enemy.SetActive(true);
                     if (enemy.GetComponent<EnemyCtrl>().enemyType == EnemyCtrl.posType.Simple)
                     {

@@ -60,7 +60,7 @@ public class itemdes : MonoBehaviour {
 	/// </summary>
 	IEnumerator getbuy(){
 		
-		GameObject unlockfx = Instantiate(UIFXspawn._me.unlockFX,islock.transform.position+ new Vector3(0,0,-1),islock.transform.rotation) as GameObject;
+		Instantiate(UIFXspawn._me.unlockFX,islock.transform.position+ new Vector3(0,0,-1),islock.transform.rotation);
 		yield return new WaitForSeconds(0.7f);
 		OnEnable ();
 	}

@@ -69,7 +69,7 @@ public class itemspawn : MonoBehaviour {
 		// findcoin returns 0 when nothing is free, so pool slot 0 is never reused and a new coin
 		// is made instead.
 		if (index == 0) {
-			GameObject coin= Instantiate(coinPrefab,transform.position + new Vector3(Random.Range(0,2)-0.5f, 0,0), transform.rotation)as GameObject;
+			Instantiate(coinPrefab,transform.position + new Vector3(Random.Range(0,2)-0.5f, 0,0), transform.rotation);
 			
 		} else {
 			coinpool[index].transform.position = transform.position + new Vector3(Random.Range(0,2)-0.5f, 0,0);
@@ -84,7 +84,7 @@ public class itemspawn : MonoBehaviour {
 		if (Random.Range (0, 3) < 1) {
 			int indexitem = findItem (index);
 			if (indexitem == -1) {
-				GameObject item = Instantiate (itemprefabs, transform.position + new Vector3 (Random.Range (0, 2) - 0.5f, 0, 0), transform.rotation)as GameObject;
+				GameObject item = Instantiate (itemprefabs, transform.position + new Vector3 (Random.Range (0, 2) - 0.5f, 0, 0), transform.rotation);
 				item.GetComponent<getItem> ().itemtype = index;
 			} else {
 				itempool[indexitem].transform.position = transform.position + new Vector3(Random.Range(0,2)-0.5f, 0,0);
@@ -95,7 +95,7 @@ public class itemspawn : MonoBehaviour {
 		} else {
 			int indexitem0 = findItem (0);
 			if (indexitem0 == -1) {
-				GameObject item = Instantiate (itemprefabs, transform.position + new Vector3 (Random.Range (0, 2) - 0.5f, 0, 0), transform.rotation)as GameObject;
+				GameObject item = Instantiate (itemprefabs, transform.position + new Vector3 (Random.Range (0, 2) - 0.5f, 0, 0), transform.rotation);
 				item.GetComponent<getItem> ().itemtype = 0;
 			} else {
 				itempool[indexitem0].transform.position = transform.position + new Vector3(Random.Range(0,2)-0.5f, 0,0);
@@ -110,7 +110,7 @@ public class itemspawn : MonoBehaviour {
 		GameObject ammo;
 		if (useindex == -1) {
 			// Random.Range(0,1) over ints is always 0, so the x offset here is always -0.5.
-			ammo = Instantiate (usePrefab [index], transform.position + new Vector3 (Random.Range (0, 1) - 0.5f, 0, 0), transform.rotation) as GameObject;
+			ammo = Instantiate (usePrefab [index], transform.position + new Vector3 (Random.Range (0, 1) - 0.5f, 0, 0), transform.rotation);
 			ammo.GetComponent<getItem> ().itemtype = index;
 			return ammo;
 		}

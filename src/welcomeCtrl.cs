@@ -33,7 +33,7 @@ public class welcomeCtrl : MonoBehaviour {
 
         //获得数据全局控制器
         if (GameObject.Find("playerdata") == null) {
-            GameObject obj = Instantiate(playerdata) as GameObject;
+            GameObject obj = Instantiate(playerdata);
             obj.name = "playerdata";
         } else {
             // A surviving playerdata may carry the network-lost flag from a previous scene; it is
@@ -44,14 +44,14 @@ public class welcomeCtrl : MonoBehaviour {
             }
         }
         if (GameObject.Find("namelist") == null) {
-            GameObject obj = Instantiate(namelist) as GameObject;
+            GameObject obj = Instantiate(namelist);
             obj.name = "namelist";
         }
         // Every visit to the menu starts with endless mode off; only ShengcunUnlock turns it back
         // on.
         FindData().GetComponent<playerdata>().isEndless = false;//默认关闭无尽冒险
         try {
-            GameObject fulfillList = GameObject.Find("namelist");
+            GameObject.Find("namelist");
         } catch {
             Instantiate(namelist);
         }
@@ -307,8 +307,7 @@ public class welcomeCtrl : MonoBehaviour {
             return data;
         }
         try {
-            GameObject obj = GameObject.Find("playerdata");
-            return obj;
+            return GameObject.Find("playerdata");
         } catch {
             return Instantiate(playerdata);
         }
