@@ -13,7 +13,7 @@ public class gift : MonoBehaviour
     /// <summary>
     /// One hour (days, hours, minutes, seconds).
     /// </summary>
-    TimeSpan timeTemp = new TimeSpan(0, 1, 0,0); 
+    TimeSpan oneHour = new TimeSpan(0, 1, 0,0); 
     void Start () {
         getTime();
     }
@@ -29,10 +29,9 @@ public class gift : MonoBehaviour
                 // Remaining time is the stored time plus one hour, less now; it is negative once
                 // the hour has run out, as when it ran out with no frame near the zero crossing.
                 DateTime DT = Convert.ToDateTime(lasttime);
-                TimeSpan tempDT = new TimeSpan(DT.Ticks) + timeTemp;
-                TimeSpan tempSys = new TimeSpan(DateTime.Now.Ticks);
-                TimeSpan tempDT2 = tempDT;
-               TimeSpan count= tempDT2.Subtract(tempSys);
+                TimeSpan due = new TimeSpan(DT.Ticks) + oneHour;
+                TimeSpan now = new TimeSpan(DateTime.Now.Ticks);
+               TimeSpan count= due.Subtract(now);
                 // Not zero-padded: 5 minutes 7 seconds shows as "5:7".
                 native.GetComponent<UILabel>().text =  count.Minutes + ":" + count.Seconds;
                 if (count.Minutes <= 0 && count.Seconds <= 0)
@@ -65,10 +64,9 @@ public class gift : MonoBehaviour
         // The time is saved in DateTime's default string form and parsed back, so saving and
         // parsing must use the same culture.
         DateTime DT = Convert.ToDateTime(lasttime);
-        TimeSpan tempDT = new TimeSpan(DT.Ticks);
-        TimeSpan tempSys = new TimeSpan(DateTime.Now.Ticks);
-        TimeSpan tempDT2 = tempDT;
-        TimeSpan count = tempSys.Subtract(tempDT2).Duration();
+        TimeSpan last = new TimeSpan(DT.Ticks);
+        TimeSpan now = new TimeSpan(DateTime.Now.Ticks);
+        TimeSpan count = now.Subtract(last).Duration();
        
         if (count.Days > 0)
         { 
@@ -118,11 +116,9 @@ public class gift : MonoBehaviour
         }
 
         DateTime DT = Convert.ToDateTime(lasttime);
-        TimeSpan tempDT = new TimeSpan(DT.Ticks);
-           TimeSpan tempDT123 = tempDT +timeTemp;
-        TimeSpan tempSys = new TimeSpan(DateTime.Now.Ticks);
-        TimeSpan tempDT2 = tempDT123;
-        TimeSpan count = tempSys.Subtract(tempDT2).Duration();
+        TimeSpan due = new TimeSpan(DT.Ticks) + oneHour;
+        TimeSpan now = new TimeSpan(DateTime.Now.Ticks);
+        TimeSpan count = now.Subtract(due).Duration();
         reminderCtrl._me.showReminder("Please wait "+count.Minutes+":"+count.Seconds+"for next gift!!");
 
         }
