@@ -22,7 +22,7 @@ public class AI : MonoBehaviour {
 		timer+=Time.deltaTime;
 		if(timer>changeCD){
 			timer=0;
-			ChangeStage();
+			ChangeLane();
 			changeCD=Random.Range(1,3);
 		}
 		score+=Time.deltaTime;
@@ -35,7 +35,7 @@ public class AI : MonoBehaviour {
 			// Single obstacle: 40% lane change, 60% jump attempt; any exception above falls back
 			// to a lane change.
 			if(Random.Range(0,10)<4){
-				ChangeStage();
+				ChangeLane();
 			}else{
 					AIjump();
 			}
@@ -43,7 +43,7 @@ public class AI : MonoBehaviour {
 					AIjump();
 				}
 			}catch{
-				ChangeStage();
+				ChangeLane();
 			}
 		}
 		if(one.CompareTag("item")){
@@ -57,10 +57,10 @@ public class AI : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// ChangeStage and AIjump call each other until a roll falls below MissProbability, which then
+	/// ChangeLane and AIjump call each other until a roll falls below MissProbability, which then
 	/// switches lane or jumps.
 	/// </summary>
-	private void ChangeStage(){
+	private void ChangeLane(){
 		if(Random.Range(0,100)<MissProbability){
 			if(this.GetComponent<TouchInputCtrl>().isLeft){
 				this.GetComponent<TouchInputCtrl>().goRight();
@@ -81,7 +81,7 @@ public class AI : MonoBehaviour {
 				combeMax=combe;
 			}
 		}else{
-			ChangeStage();
+			ChangeLane();
 		}
 	}
 }

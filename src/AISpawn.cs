@@ -52,7 +52,7 @@ public class AISpawn : MonoBehaviour {
 		obj.GetComponent<itemUes>().shadow=shad.GetComponent<playerShadow>();
 	}
 
-	private void newaAI(){
+	private void newAI(){
 			GameObject obj= Instantiate(prefabs[Random.Range(0,prefabs.Length)],transform.position,transform.rotation);
 			obj.GetComponent<TouchInputCtrl>().isPlayer=false;
 			obj.AddComponent<AI>();
@@ -72,9 +72,9 @@ public class AISpawn : MonoBehaviour {
 			try{
 				AI ai=obj.GetComponent<AI>();
 				// An empty or unset name list makes this line throw, so the fallback name is used.
-				string txtp=ainame[Random.Range(0,ainame.Length)];
-				txt.GetComponent<TextMesh>().text=txtp;
-				ai.AID=txtp;
+				string aiName=ainame[Random.Range(0,ainame.Length)];
+				txt.GetComponent<TextMesh>().text=aiName;
+				ai.AID=aiName;
 			}catch{
 				txt.GetComponent<TextMesh>().text="没有名字";
 			}
@@ -90,8 +90,8 @@ public class AISpawn : MonoBehaviour {
 
 	private IEnumerator wait3(){
 		yield return new WaitForSeconds(3.8f);
-		newaAI();
-		newaAI();
+		newAI();
+		newAI();
 	}
 
 

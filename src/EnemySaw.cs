@@ -14,16 +14,16 @@ public class EnemySaw : MonoBehaviour
     public GameObject player;
     public Vector3 targetY;
     public Vector3 targetX;
-    float le = 0.1f;
+    float spinUp = 0.1f;
     public TweenRotation saw;
-    bool atRo = false;
+    bool isLunging = false;
     float hitTime = 1f;
     float timer = 0;
     bool isHitStart = true;
     bool letsFindPlayer = false;
     bool isGoUp = false;
     float UpDownTimer = 0;
-    int UDCD=10;
+    int UpDownCD=10;
     void OnEnable()
     {
         resets();
@@ -48,8 +48,8 @@ public class EnemySaw : MonoBehaviour
     }
 
     void resets() {
-        le = 0.1f;
-        atRo = false;
+        spinUp = 0.1f;
+        isLunging = false;
         transform.position = startPos;
         timer = 0;
     }
@@ -96,7 +96,7 @@ public class EnemySaw : MonoBehaviour
                 transform.Translate(Vector3.up * -0.05f);
             }
             // A coroutine starts on every bobbing frame, and each adds one frame's deltaTime, so
-            // hunting begins once the total passes UDCD seconds.
+            // hunting begins once the total passes UpDownCD seconds.
             StartCoroutine(SetletFind());
         }
     }
@@ -105,13 +105,13 @@ public class EnemySaw : MonoBehaviour
         yield return new WaitForSeconds(1);
 
         targetX = new Vector3(2.4f * (startPos.x / Mathf.Abs(startPos.x)), transform.position.y, transform.position.z);
-        atRo = isAt;
+        isLunging = isAt;
 
     }
 
     IEnumerator SetletFind() {
         UpDownTimer += Time.deltaTime;
-        yield return new WaitUntil(() => UpDownTimer >UDCD);
+        yield return new WaitUntil(() => UpDownTimer >UpDownCD);
         isHitStart = true;
         letsFindPlayer = true;
         UpDownTimer = 0;
@@ -120,17 +120,17 @@ public class EnemySaw : MonoBehaviour
         if (isHitStart)
         {
 
-            // le grows 0.5 per second from 0.1, so the spin duration falls from 40 to 0.1 in 1.8
+            // spinUp grows 0.5 per second from 0.1, so the spin duration falls from 40 to 0.1 in 1.8
             // seconds. The lunge starts once it is down to 0.1.
             if (Mathf.Abs(transform.position.y) - Mathf.Abs(targetY.y) < 0.5f)
             {
-                le += Time.deltaTime * 0.5f;
-                saw.duration = Mathf.Lerp(40f, 0.1f, le);
+                spinUp += Time.deltaTime * 0.5f;
+                saw.duration = Mathf.Lerp(40f, 0.1f, spinUp);
                 if (saw.duration <= 0.1f)
                 {
-                    if (atRo)
+                    if (isLunging)
                     {
-                        transform.position = Vector3.Lerp(transform.position, targetX, le / 5);
+                        transform.position = Vector3.Lerp(transform.position, targetX, spinUp / 5);
                         if (Mathf.Abs(transform.position.x) < Mathf.Abs(targetX.x) - 0.1f)
                         {
                         }
@@ -146,7 +146,7 @@ public class EnemySaw : MonoBehaviour
                     }
                     else
                     {
-                        // One second later atRo turns true and the lunge target is rebuilt at x
+                        // One second later isLunging turns true and the lunge target is rebuilt at x
                         // ±2.4 at the saw's current height.
                         StartCoroutine(SetAtY(true));
                     }
@@ -163,22 +163,22 @@ public class EnemySaw : MonoBehaviour
 
             if (Mathf.Abs(targetX.x) - Mathf.Abs(transform.position.x) > 0.05f)
             {
-                atRo = false;
+                isLunging = false;
                 saw.duration = Mathf.Lerp(0.1f, 40, (0.1f));
                 transform.position = Vector3.Slerp(transform.position, targetX, 0.01f);
 
             }
             else
             {
-                le = 0.1f;
-                atRo = false;
+                spinUp = 0.1f;
+                isLunging = false;
                 // Back at its start side, the saw resumes bobbing and the next hunt waits a random
                 // 8 to 14 seconds.
                 if (Mathf.Abs(targetX.x) - Mathf.Abs(transform.position.x) < 0.05f)
                 {
                     letsFindPlayer = false;
                     targetX = new Vector3(2.46f * (startPos.x / Mathf.Abs(startPos.x)), player.transform.position.y, transform.position.z);
-                    UDCD = UnityEngine.Random.Range(8, 15);
+                    UpDownCD = UnityEngine.Random.Range(8, 15);
                 }
 
             }
@@ -191,8 +191,8 @@ public class EnemySaw : MonoBehaviour
         if (one.CompareTag("Player")|| one.CompareTag("boom"))
         {
             targetX.x = startPos.x;
-            le = 0.1f;
-            atRo = false;
+            spinUp = 0.1f;
+            isLunging = false;
             timer = 0;
             isHitStart = false;
             letsFindPlayer = true;

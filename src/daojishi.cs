@@ -8,7 +8,7 @@ public class daojishi : MonoBehaviour
 	/// <summary>
 	/// Shows 3, 2, 1, then GO, and releases the player one second later, four seconds after start.
 	/// </summary>
-	int dajishi=3;
+	int count=3;
 	
 	public GameObject player;
 	
@@ -36,22 +36,22 @@ public class daojishi : MonoBehaviour
 		timer+=Time.deltaTime;
 		if(timer>=1)
 		{
-			dajishi--;
+			count--;
 			timer = 0;
-			if(dajishi==-1)
+			if(count==-1)
 			{
 				Score._me.gameover = false;
 				player.SetActive(true);
 				gameObject.SetActive(false);
 			}
-			else if(dajishi==0)
+			else if(count==0)
 			{
 				go.gameObject.SetActive(true);
 				daji.gameObject.SetActive(false);
 				UICtrl._me.getAllPlayers();
 			}else
 			{
-				daji.spriteName = "djs"+dajishi;
+				daji.spriteName = "djs"+count;
 				daji.gameObject.transform.localScale = new Vector3(1,1,1);
 				resetDJS();
 			}

@@ -42,13 +42,13 @@ public class gochoosePlayer : MonoBehaviour {
         welcomeCtrl._me.ClickSource.Play();
         //选择难度
         GameObject.Find("playerdata").GetComponent<playerdata>().chooseLV = this.LVtype;
-        StartCoroutine(chosse());
+        StartCoroutine(choose());
     }
     /// <summary>
     /// Shrinks the level panel for 0.3 s, then shows the character panel, and hides the level panel
     /// 0.2 s later so the two tweens overlap.
     /// </summary>
-    IEnumerator chosse()
+    IEnumerator choose()
     {
         guanqia.GetComponent<TweenScale>().PlayReverse();
         yield return new WaitForSeconds(.3f);

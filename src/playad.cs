@@ -10,12 +10,12 @@ public class playad : MonoBehaviour
 	public  clickthendisable dis;
 
 	private bool isReadyForAds = false;
-	string zoneId = "YOUR_GAME_ID";
+	string gameId = "YOUR_GAME_ID";
 	public void letPlayAD()
 	{
 		if (!Advertisement.isInitialized)
 		{
-			Advertisement.Initialize(zoneId);
+			Advertisement.Initialize(gameId);
 		}
 		isReadyForAds = true;
 		if (Advertisement.IsReady("rewardedVideo"))
@@ -31,7 +31,7 @@ public class playad : MonoBehaviour
 	{
 		if (!Advertisement.isInitialized)
 		{
-			Advertisement.Initialize(zoneId);
+			Advertisement.Initialize(gameId);
 		}
 		options.resultCallback = HandleShowResult;
 
