@@ -32,7 +32,7 @@ public class ShowBattleScore : MonoBehaviour {
             }
             row.GetComponent<battleScoreOne>().HURT.text = string.Concat(one.GetComponent<itemUes>().hurt, string.Empty);
             row.transform.parent = transform;
-            row.transform.localScale = new Vector3(1, 1, 1);
+            row.transform.localScale = Vector3.one;
             rank++;
         }
         GetComponent<UIGrid>().enabled = true;

@@ -52,7 +52,7 @@ public class daojishi : MonoBehaviour
 			}else
 			{
 				daji.spriteName = "djs"+count;
-				daji.gameObject.transform.localScale = new Vector3(1,1,1);
+				daji.gameObject.transform.localScale = Vector3.one;
 				resetDJS();
 			}
 		}
