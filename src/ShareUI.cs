@@ -53,7 +53,7 @@ public class ShareUI : MonoBehaviour
         ShareContent content = new ShareContent();
         content.SetText("快来救我，我在魔口大冒险里出不来啦！");
         // Hour, minute and second are unpadded, so 9:05:03 appends 953 after the day.
-        string date = DateTime.Now.ToString("yyyyMMdd") + string.Empty + DateTime.Now.Hour + string.Empty + DateTime.Now.Minute + string.Empty + DateTime.Now.Second + string.Empty;
+        string date = DateTime.Now.ToString("yyyyMMdd") + DateTime.Now.Hour + DateTime.Now.Minute + DateTime.Now.Second;
         Application.CaptureScreenshot(date + "CutScreen.png"); //截图
   
         // The path must match the file name given to CaptureScreenshot above.

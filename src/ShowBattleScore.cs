@@ -14,23 +14,23 @@ public class ShowBattleScore : MonoBehaviour {
         foreach (GameObject one in finalList)
         {
             GameObject row = Instantiate(this.oneScore, transform.position, transform.rotation);
-            row.GetComponent<battleScoreOne>().Rank.text = string.Concat(rank, string.Empty);
+            row.GetComponent<battleScoreOne>().Rank.text = rank + "";
             // Entries without an AI component throw here and fall into the player branch below.
             try
             {
                 row.GetComponent<battleScoreOne>().isyou.SetActive(false);
-                row.GetComponent<battleScoreOne>().SCORE.text = string.Concat(one.GetComponent<AI>().score, string.Empty);
-                row.GetComponent<battleScoreOne>().COMBE.text = string.Concat(one.GetComponent<AI>().combe, string.Empty);
-                row.GetComponent<battleScoreOne>().ID.text = string.Concat(one.GetComponent<AI>().AID, string.Empty);
+                row.GetComponent<battleScoreOne>().SCORE.text = one.GetComponent<AI>().score + "";
+                row.GetComponent<battleScoreOne>().COMBE.text = one.GetComponent<AI>().combe + "";
+                row.GetComponent<battleScoreOne>().ID.text = one.GetComponent<AI>().AID + "";
             }
             catch
             {
                 row.GetComponent<battleScoreOne>().isyou.SetActive(true);
-                row.GetComponent<battleScoreOne>().SCORE.text = string.Format("{0:F}", Score._me.getScore()) + string.Empty;
-                row.GetComponent<battleScoreOne>().COMBE.text = string.Concat(one.GetComponent<playerCtrl>().combeMax,string.Empty);
+                row.GetComponent<battleScoreOne>().SCORE.text = string.Format("{0:F}", Score._me.getScore());
+                row.GetComponent<battleScoreOne>().COMBE.text = one.GetComponent<playerCtrl>().combeMax + "";
                 row.GetComponent<battleScoreOne>().ID.text = PlayerPrefs.GetString("userid");
             }
-            row.GetComponent<battleScoreOne>().HURT.text = string.Concat(one.GetComponent<itemUes>().hurt, string.Empty);
+            row.GetComponent<battleScoreOne>().HURT.text = one.GetComponent<itemUes>().hurt + "";
             row.transform.parent = transform;
             row.transform.localScale = Vector3.one;
             rank++;
